@@ -68,16 +68,12 @@ public class BeeGame : MonoBehaviour
 
     public bool givePoint(int _point)
     {
-        // Compares against a literal 3, not _maxFullness, so changing _maxFullness alone does not
-        // change the limit.
-        if (_fullness >= 3)
+        if (_fullness + _point > _maxFullness)
         {
             return false;
         }
         else
         {
-            // A point larger than 1 can push fullness past the limit, since only the value before
-            // adding is checked.
             _fullness += _point;
             _fullnessText.text = _fullness.ToString() + " / " + _maxFullness.ToString();
             return true;
