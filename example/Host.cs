@@ -79,7 +79,7 @@ public static class Host
         {
             menu.startButton();
             BeeGame game = Find<BeeGame>("GameManager");
-            Input.axes["Mouse X"] = 0.6f;
+            Input.axes["Mouse X"] = 15;
             Input.axes["Vertical"] = 1;
             for (int frame = 0; frame < 3; frame++)
             {

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class CameraController : MonoBehaviour
 {
-    public float _mouseSensitivity = 100;
+    public float _mouseSensitivity = 2;
     public Transform _playerBody;
     public float xRotation;
     public float yRotation;
@@ -18,10 +18,10 @@ public class CameraController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Scaling by deltaTime keeps the turn rate tied to mouse movement per second rather than
-        // frame rate.
-        float _mouseX = Input.GetAxis("Mouse X") * _mouseSensitivity * Time.deltaTime;
-        float _mouseY = Input.GetAxis("Mouse Y") * _mouseSensitivity * Time.deltaTime;
+        // Mouse deltas are already per frame, so only the time scale applies: looking stops when the
+        // game ends.
+        float _mouseX = Input.GetAxis("Mouse X") * _mouseSensitivity * Time.timeScale;
+        float _mouseY = Input.GetAxis("Mouse Y") * _mouseSensitivity * Time.timeScale;
 
         xRotation -= _mouseY; //xRotation = xRotation - _mouseY
         yRotation += _mouseX;

@@ -49,11 +49,11 @@ public class GameTests
     public void MouseTurnsWithPitchHeldAndKeysFlyAlongTheFacing()
     {
         CameraController look = Load<CameraController>("BeeGame", "Bee");
-        foreach ((float x, float y, float pitch) in new[] { (0.9f, 5f, -90f), (0f, -5f, 90f), (0f, 0.9f, 0f) })
+        foreach ((float x, float y, float pitch) in new[] { (45f, 50f, -90f), (0f, -90f, 90f), (0f, 45f, 0f) })
         {
             Input.axes["Mouse X"] = x;
             Input.axes["Mouse Y"] = y;
-            Time.Frame(1);
+            Time.Frame(0.25f);
             Assert.Equal(pitch, look.xRotation);
         }
         Input.axes.Clear();
